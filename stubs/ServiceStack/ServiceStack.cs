@@ -1,7 +1,5 @@
-// Stand-in for the ServiceStack client, which no package registry here serves: only the members this project calls.
-// An encrypted request goes out as JSON with its verb and type name, encrypted under a fresh AES key that is itself
-// encrypted with the server's RSA public key, posted to {baseUrl}/encryptedmessage; the reply is decrypted with the same
-// AES key into the request's response type. A status other than success throws.
+// Stand-in for the ServiceStack client, which no registry here serves: only the members this project calls. A request
+// goes out as JSON under a fresh AES key, itself encrypted with the server's RSA public key, and its reply comes back under that key.
 namespace ServiceStack
 {
     #region Interfaces
