@@ -24,8 +24,8 @@ namespace Tests
         public void Printers()
         {
             var service = Connect(out _);
-            var kitchen = service.AddOrUpdateRestaurantPrinter(new Common.Model.RestaurantPrinterModel { Name = "Kitchen" });
-            var bar = service.AddOrUpdateRestaurantPrinter(new Common.Model.RestaurantPrinterModel { Name = "Bar" });
+            var kitchen = service.AddOrUpdateRestaurantPrinter(new() { Name = "Kitchen" });
+            var bar = service.AddOrUpdateRestaurantPrinter(new() { Name = "Bar" });
             Xunit.Assert.Equal("Bar", service.GetRestaurantPrinter(bar.Id).Name);
             bar.Name = "Terrace";
             Xunit.Assert.Equal(bar.Id, service.AddOrUpdateRestaurantPrinter(bar).Id);
