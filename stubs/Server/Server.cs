@@ -11,6 +11,7 @@ namespace Server
 
         private readonly System.Net.HttpListener _listener = new System.Net.HttpListener();
         private readonly System.Security.Cryptography.RSA _rsa = System.Security.Cryptography.RSA.Create(2048);
+        private volatile bool _stopped;
 
         public static void Main(string[] args)
         {
@@ -34,6 +35,7 @@ namespace Server
 
         public void Stop()
         {
+            _stopped = true;
             _listener.Close();
         }
 
@@ -46,7 +48,7 @@ namespace Server
                 {
                     context = _listener.GetContext();
                 }
-                catch (System.Exception) when (!_listener.IsListening)
+                catch (System.Exception) when (_stopped)
                 {
                     return;
                 }
